@@ -1,5 +1,9 @@
+using System;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Word;
@@ -34,6 +38,19 @@ namespace RalroDex.Tests
                 Assert.Equal(actions.Select(m => m.Name).OrderBy(n => n), ui.Descendants().Attributes("onAction").Select(a => a.Value).OrderBy(n => n));
             }
             Assert.IsType<Bitmap>(((Ribbon1)ribbon).BeginLoad("biglogo"));
+        }
+
+        [Fact]
+        public void WebsiteButtonsAskTheShellToOpenTheSite()
+        {
+            string document = Path.GetTempFileName();
+            File.WriteAllText(document, "正文");
+            var start = new ProcessStartInfo("mono", $"Word.exe RalroDex.dll {document} b61 b62") { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, RedirectStandardOutput = true, UseShellExecute = false };
+            var word = Process.Start(start);
+            string output = word.StandardOutput.ReadToEnd();
+            word.WaitForExit();
+            Assert.Equal(0, word.ExitCode);
+            Assert.Equal(2, Regex.Matches(output, "open www.writing-tools.example").Count);
         }
     }
 }
