@@ -34,7 +34,7 @@ namespace Microsoft.Office.Interop.Word
             var setup = new PageSetup();
             foreach (var line in lines.DefaultIfEmpty(""))
             {
-                Paragraphs.Add(new Paragraph(this, line, setup));
+                Paragraphs.Add(new Paragraph { Document = this, Text = line, PageSetup = setup });
             }
             Selection = new Selection(this);
         }
@@ -65,7 +65,7 @@ namespace Microsoft.Office.Interop.Word
     public class ParagraphFormat
     {
         public WdParagraphAlignment Alignment = WdParagraphAlignment.wdAlignParagraphJustify;
-        public WdLineSpacing LineSpacingRule = WdLineSpacing.wdLineSpaceSingle;
+        public WdLineSpacing LineSpacingRule;
         public float LineSpacing = 12;
         public float CharacterUnitFirstLineIndent;
 
@@ -77,17 +77,10 @@ namespace Microsoft.Office.Interop.Word
 
     public class Paragraph : ParagraphFormat
     {
-        internal readonly Document Document;
+        internal Document Document;
         internal string Text;
         internal Font Font = new Font();
         internal PageSetup PageSetup;
-
-        internal Paragraph(Document document, string text, PageSetup setup)
-        {
-            Document = document;
-            Text = text;
-            PageSetup = setup;
-        }
 
         public Range Range => new Range(Document, Document.Paragraphs.IndexOf(this), Document.Paragraphs.IndexOf(this));
 

@@ -26,7 +26,7 @@ namespace Microsoft.Office.Interop.Word
             for (int i = First; i <= Last; i++)
             {
                 var old = document.Paragraphs[i];
-                document.Paragraphs[i] = new Paragraph(document, old.Text, old.PageSetup);
+                document.Paragraphs[i] = new Paragraph { Document = document, Text = old.Text, PageSetup = old.PageSetup };
             }
         }
 
